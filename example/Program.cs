@@ -5,7 +5,7 @@ using Anima2D;
 (EventCollision events, SpriteMeshInstance body, Collider2D enemy) = Program.Scene();
 foreach (string tag in args)
 {
-    events.gameObject.SendMessage("OnTriggerEnter2D", new GameObject { tag = tag }.AddComponent<Collider2D>());
+    Hit(events, tag);
     Print(tag);
 }
 Time.Advance(events.time + Time.deltaTime);
@@ -28,4 +28,6 @@ partial class Program
         head.SendMessage("Start");
         return (events, new GameObject { tag = "CuerpoSerpiente" }.AddComponent<SpriteMeshInstance>(), new GameObject { tag = "Enemigo" }.AddComponent<Collider2D>());
     }
+
+    internal static void Hit(EventCollision events, string tag) => events.gameObject.SendMessage("OnTriggerEnter2D", new GameObject { tag = tag }.AddComponent<Collider2D>());
 }

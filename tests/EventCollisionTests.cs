@@ -19,12 +19,10 @@ public class EventCollisionTests
         head.color = color;
     }
 
-    void Hit(string tag) => events.gameObject.SendMessage("OnTriggerEnter2D", new GameObject { tag = tag }.AddComponent<Collider2D>());
-
     [Fact]
     public void ListedHitFadesAndRecoversAfterTimePlusOneFrame()
     {
-        Hit("Enemigo");
+        Program.Hit(events, "Enemigo");
         Assert.False(events.isCanInvoke() || enemy.enabled);
         Assert.Equal(color with { a = 0.35f }, head.color);
         Assert.Equal(0.35f, body.color.a);
@@ -39,7 +37,7 @@ public class EventCollisionTests
     [Fact]
     public void OnlyListedTagsAndNullObjectsCountAsHits()
     {
-        Hit("Fruta");
+        Program.Hit(events, "Fruta");
         Assert.True(events.isCanInvoke() && enemy.enabled);
         Assert.Equal(color, head.color);
         events.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(null));
