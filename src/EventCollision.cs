@@ -78,16 +78,12 @@ public class EventCollision : MonoBehaviour {
 
     private void changeAllCollider(bool value)
     {
-        bool flag = true;
         foreach (string s in ObjectsTimeCollisionTag)
         {
             // Tagged objects are looked up fresh on each call.
             GameObject[] obj =  GameObject.FindGameObjectsWithTag(s);
-            if (flag)
-            {
-                foreach (GameObject go in obj) {
-                    changeCollider(go,value);
-                }
+            foreach (GameObject go in obj) {
+                changeCollider(go,value);
             }
         }
     }
